@@ -87,6 +87,7 @@ namespace EmailValidatorDemo
             if (_exception)
             {
                 Close();
+                return;
             }
 
             LoadConfig();
@@ -94,7 +95,8 @@ namespace EmailValidatorDemo
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            SaveConfig();
+            if (!_exception)
+                SaveConfig();
             base.OnClosing(e);
         }
 
@@ -222,7 +224,7 @@ namespace EmailValidatorDemo
             {
                 AdvancedLog(string.Format("Email '{0}' validated at level {1}.", e.EmailAddress, e.ValidatedLevel), e.ThreadId);
 
-                if (e.ValidatedLevel == ValidationLevel.NoneCompleted)
+                if (e.ValidatedLevel == ValidationLevel.CompletedSuccessfully)
                 {
                     Log(String.Format("    Completed successfully - Mailbox {0} is valid", e.EmailAddress), e.ThreadId);
                     _passed++;

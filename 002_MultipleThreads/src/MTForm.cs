@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 using ComponentPro.Net;
 using ComponentPro.Licensing.EmailValidator;
+using EmailValidatorDemo;
 
 namespace MultipleThreads {
 	/// <summary>

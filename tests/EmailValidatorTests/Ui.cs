@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace EmailValidatorTests
+{
+    /// <summary>
+    /// Runs a test on a UI thread of its own, with fresh settings storage, and answers the modal
+    /// dialogs that the forms open: message boxes are read and closed, other dialogs get the
+    /// actions queued for them.
+    /// </summary>
+    internal sealed class Ui
+    {
+        public readonly List<string> Messages = new List<string>();
+        private readonly Queue<Action<Form>> _dialogActions = new Queue<Action<Form>>();
+        private bool _answering;
+
+        public static void Run(Action<Ui> test)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME",
+                    Path.Combine(Path.GetTempPath(), "EmailValidatorTests.config." + Guid.NewGuid().ToString("N")));
+                var ui = new Ui();
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += (sender, e) => ui.AnswerDialogs();
+                    timer.Start();
+                    try
+                    {
+                        test(ui);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        form.Dispose();
+                    }
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            }
+        }
+
+        /// <summary>
+        /// Queues what to do with the next dialog that is shown.
+        /// </summary>
+        public void OnDialog(Action<Form> action)
+        {
+            _dialogActions.Enqueue(action);
+        }
+
+        /// <summary>
+        /// Pumps messages until the condition holds.
+        /// </summary>
+        public void WaitFor(Func<bool> condition, int timeoutMilliseconds = 30000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > timeoutMilliseconds)
+                {
+                    throw new TimeoutException("Still waiting; messages: " + string.Join(" | ", Messages));
+                }
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Pumps messages until a message box has been shown, and returns its text.
+        /// </summary>
+        public string NextMessage()
+        {
+            int count = Messages.Count;
+            WaitFor(() => Messages.Count > count);
+            return Messages[count];
+        }
+
+        /// <summary>
+        /// A control or component of a form, by its field name.
+        /// </summary>
+        public static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        public static string[] Items(object form, string listBox)
+        {
+            return Field<ListBox>(form, listBox).Items.Cast<string>().ToArray();
+        }
+
+        private void AnswerDialogs()
+        {
+            if (_answering)
+            {
+                return;
+            }
+            _answering = true;
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+            {
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                {
+                    Messages.Add((string)text.GetValue(form));
+                    form.Close();
+                }
+                else if (form.Modal && _dialogActions.Count > 0)
+                {
+                    _dialogActions.Dequeue()(form);
+                }
+            }
+            _answering = false;
+        }
+    }
+}
