@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -22,12 +23,30 @@ namespace EmailValidatorTests
 
         private readonly List<Process> _processes = new List<Process>();
         private readonly StringBuilder _socksLog = new StringBuilder();
-        private readonly string _httpLog;
+        private string _httpLog;
 
         public Servers()
         {
+            try
+            {
+                StartAll();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        private void StartAll()
+        {
             string dir = Path.Combine(Path.GetTempPath(), "EmailValidatorTests." + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            // The test runner's app domain has no separator at the end of its base directory, as a program's own start has.
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = setup.ApplicationBase.TrimEnd('/') + "/";
+            string mailServer = AppDomain.CurrentDomain.BaseDirectory + "MailServer.exe";
             Environment.SetEnvironmentVariable("EMAIL_VALIDATOR_DNS_SERVER", "127.0.0.1:15353");
 
             string mailboxes = Path.Combine(dir, "mailboxes.txt");
@@ -46,8 +65,8 @@ namespace EmailValidatorTests
                              "--host-record=mx.example.com,127.0.0.1 --host-record=mx2.example.com,127.0.0.1 " +
                              "--mx-host=slow.example.net,mx.slow.example.net,10 --host-record=mx.slow.example.net,127.0.0.2 " +
                              "--host-record=nomx.example.org,127.0.0.1", null);
-            Start("mono", "MailServer.exe 127.0.0.1 25 " + mailboxes, null);
-            Start("mono", "MailServer.exe 127.0.0.2 25 " + mailboxes + " 200", null);
+            Start("mono", mailServer + " 127.0.0.1 25 " + mailboxes, null);
+            Start("mono", mailServer + " 127.0.0.2 25 " + mailboxes + " 200", null);
             Start("microsocks", "-i 127.0.0.1 -p " + Socks5Port + " -u " + ProxyUser + " -P " + ProxyPassword, _socksLog);
             Start("tinyproxy", "-d -c " + tinyproxyConf, null);
 
@@ -81,8 +100,7 @@ namespace EmailValidatorTests
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                    WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory
+                    RedirectStandardError = true
                 }
             };
             DataReceivedEventHandler append = (sender, e) =>

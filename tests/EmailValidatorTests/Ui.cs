@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -21,35 +22,57 @@ namespace EmailValidatorTests
         private readonly Queue<Action<Form>> _dialogActions = new Queue<Action<Form>>();
         private bool _answering;
 
+        /// <summary>
+        /// The one UI thread of all tests: the forms' synchronization context stays bound to it.
+        /// </summary>
+        private static readonly BlockingCollection<Action> Tests = StartUiThread();
+
+        private static BlockingCollection<Action> StartUiThread()
+        {
+            var tests = new BlockingCollection<Action>();
+            var thread = new Thread(() =>
+            {
+                foreach (Action test in tests.GetConsumingEnumerable())
+                {
+                    test();
+                }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return tests;
+        }
+
         public static void Run(Action<Ui> test)
         {
             Exception failure = null;
-            var thread = new Thread(() =>
+            using (var done = new ManualResetEventSlim())
             {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME",
-                    Path.Combine(Path.GetTempPath(), "EmailValidatorTests.config." + Guid.NewGuid().ToString("N")));
-                var ui = new Ui();
-                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                Tests.Add(() =>
                 {
-                    timer.Tick += (sender, e) => ui.AnswerDialogs();
-                    timer.Start();
-                    try
+                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME",
+                        Path.Combine(Path.GetTempPath(), "EmailValidatorTests.config." + Guid.NewGuid().ToString("N")));
+                    var ui = new Ui();
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
                     {
-                        test(ui);
+                        timer.Tick += (sender, e) => ui.AnswerDialogs();
+                        timer.Start();
+                        try
+                        {
+                            test(ui);
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = ex;
+                        }
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            form.Dispose();
+                        }
                     }
-                    catch (Exception ex)
-                    {
-                        failure = ex;
-                    }
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        form.Dispose();
-                    }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                    done.Set();
+                });
+                done.Wait();
+            }
             if (failure != null)
             {
                 ExceptionDispatchInfo.Capture(failure).Throw();
@@ -97,6 +120,23 @@ namespace EmailValidatorTests
         public static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Clicks a button as a user would: its tab page is brought to the front first.
+        /// </summary>
+        public static void Click(object form, string button)
+        {
+            var control = Field<Button>(form, button);
+            for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+            {
+                var page = parent as TabPage;
+                if (page != null)
+                {
+                    ((TabControl)page.Parent).SelectedTab = page;
+                }
+            }
+            control.PerformClick();
         }
 
         public static string[] Items(object form, string listBox)
