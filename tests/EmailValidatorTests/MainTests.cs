@@ -97,5 +97,82 @@ namespace EmailValidatorTests
                 Assert.Equal("No MX Records found", ui.NextMessage());
             });
         }
+
+        [Fact]
+        public void ListIsValidatedWithTwoThreads()
+        {
+            Ui.Run(ui =>
+            {
+                Main main = Open();
+                Ui.Field<TextBox>(main, "txtEmailListThread").Text = Ui.TempFile("john@example.com", "mary@example.com",
+                    "nobody@example.com", "foo@@bar", "ann@trusted.example.net", "x@nomx.example.org");
+                Ui.Click(main, "btnValidateThreads");
+                Assert.Equal("Multi-threads validation completed!\r\n6 email(s) processed, 3 passed", ui.NextMessage());
+                Assert.Contains("Validation completed. 3 email(s) processed, 2 passed", Ui.Items(main, "lst3Log"));
+                Assert.Contains("Validation completed. 3 email(s) processed, 1 passed", Ui.Items(main, "lst4Log"));
+                Assert.Contains("RCPT TO:<john@example.com>", Ui.Items(main, "lst3AdvancedLog"));
+                Assert.Contains("RCPT TO:<mary@example.com>", Ui.Items(main, "lst4AdvancedLog"));
+
+                Ui.Field<TextBox>(main, "txtEmailListThread").Text = "/nonexistent/EmailList.txt";
+                Ui.Click(main, "btnValidateThreads");
+                Assert.Contains("EmailList.txt", ui.NextMessage());
+                Assert.Equal("Validate", Ui.Field<Button>(main, "btnValidateThreads").Text);
+                Assert.True(Ui.Field<ToolStrip>(main, "toolbarMain").Enabled);
+            });
+        }
+
+        [Fact]
+        public void StopEndsAListRunEarlyAndTheWindowStaysOpenMeanwhile()
+        {
+            Ui.Run(ui =>
+            {
+                Main main = Open();
+                Ui.Field<TextBox>(main, "txtEmailListFile").Text = Ui.TempFile(Enumerable.Repeat("ann@slow.example.net", 6).ToArray());
+                Ui.Click(main, "btnValidateFile");
+                ui.WaitFor(() => Ui.Items(main, "lst2Log").Contains("----------------"));
+                main.Close();
+                Assert.False(main.IsDisposed);
+                Ui.Click(main, "btnValidateFile");
+                string summary = ui.NextMessage();
+                Assert.Matches("^E-mail addresses validation has completed. [1-5] email\\(s\\) processed", summary);
+                Assert.Equal("Validate", Ui.Field<Button>(main, "btnValidateFile").Text);
+                Assert.True(Ui.Field<Button>(main, "btnValidateFile").Enabled);
+            });
+        }
+
+        [Fact]
+        public void SettingsDialogChangesTheValidatorAndTheSettingsAreKept()
+        {
+            string blackList = Ui.TempFile("nobody@example.com");
+            Ui.Run(ui =>
+            {
+                Main main = Open();
+                ui.OnDialog(dialog =>
+                {
+                    Ui.Field<ComboBox>(dialog, "cbxLevel").SelectedItem = ValidationLevel.Syntax;
+                    Ui.Field<NumericUpDown>(dialog, "nudSmtpPort").Value = 2525;
+                    Ui.Field<TextBox>(dialog, "txtBlackList").Text = blackList;
+                    Ui.Click(dialog, "btnOK");
+                });
+                Ui.Field<ToolStripButton>(main, "settingsToolStripMenuItem").PerformClick();
+                Assert.Equal(2525, Ui.Field<EmailValidator>(main, "emailValidator").SmtpPort);
+                // Only the syntax is checked now, so a mailbox that the mail server refuses passes.
+                Assert.Equal("E-mail address validation completed at level: CompletedSuccessfully", ValidateSingle(ui, main, "nobody@example.com"));
+                main.Close();
+
+                main = Open();
+                ui.OnDialog(dialog =>
+                {
+                    Assert.Equal(ValidationLevel.Syntax, Ui.Field<ComboBox>(dialog, "cbxLevel").SelectedItem);
+                    Assert.Equal(blackList, Ui.Field<TextBox>(dialog, "txtBlackList").Text);
+                    Ui.Field<ComboBox>(dialog, "cbxLevel").SelectedItem = ValidationLevel.EmailExistenceInformation;
+                    Ui.Field<TextBox>(dialog, "txtBlackList").Text = string.Empty;
+                    Ui.Click(dialog, "btnCancel");
+                });
+                Ui.Field<ToolStripButton>(main, "settingsToolStripMenuItem").PerformClick();
+                Assert.Equal(2525, Ui.Field<EmailValidator>(main, "emailValidator").SmtpPort);
+                Assert.Equal(ValidationLevel.Syntax, Ui.Field<EmailValidator>(main, "emailValidator").ValidationLevel);
+            });
+        }
     }
 }

@@ -21,6 +21,7 @@ namespace EmailValidatorTests
         public readonly List<string> Messages = new List<string>();
         private readonly Queue<Action<Form>> _dialogActions = new Queue<Action<Form>>();
         private bool _answering;
+        private int _read;
 
         /// <summary>
         /// The one UI thread of all tests: the forms' synchronization context stays bound to it.
@@ -105,13 +106,12 @@ namespace EmailValidatorTests
         }
 
         /// <summary>
-        /// Pumps messages until a message box has been shown, and returns its text.
+        /// Pumps messages until the next message box not yet read has been shown, and returns its text.
         /// </summary>
         public string NextMessage()
         {
-            int count = Messages.Count;
-            WaitFor(() => Messages.Count > count);
-            return Messages[count];
+            WaitFor(() => Messages.Count > _read);
+            return Messages[_read++];
         }
 
         /// <summary>
@@ -137,6 +137,16 @@ namespace EmailValidatorTests
                 }
             }
             control.PerformClick();
+        }
+
+        /// <summary>
+        /// A new file with these lines.
+        /// </summary>
+        public static string TempFile(params string[] lines)
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllLines(path, lines);
+            return path;
         }
 
         public static string[] Items(object form, string listBox)
