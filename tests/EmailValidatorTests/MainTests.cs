@@ -1,7 +1,9 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ComponentPro.Net;
+using ComponentPro.Net.Mail;
 using EmailValidatorDemo;
 using Xunit;
 
@@ -172,6 +174,38 @@ namespace EmailValidatorTests
                 Ui.Field<ToolStripButton>(main, "settingsToolStripMenuItem").PerformClick();
                 Assert.Equal(2525, Ui.Field<EmailValidator>(main, "emailValidator").SmtpPort);
                 Assert.Equal(ValidationLevel.Syntax, Ui.Field<EmailValidator>(main, "emailValidator").ValidationLevel);
+            });
+        }
+
+        [Fact]
+        public void ValidationGoesThroughTheProxyOfTheDialog()
+        {
+            Ui.Run(ui =>
+            {
+                Main main = Open();
+                foreach (string[] proxy in new[] { new[] { "Socks5", Servers.Socks5Port, "NoAuth" }, new[] { "HttpConnect", Servers.HttpPort, "Basic" }, new[] { "Socks5", "1", "NoAuth" } })
+                {
+                    ui.OnDialog(dialog =>
+                    {
+                        Ui.Field<TextBox>(dialog, "txtServer").Text = "127.0.0.1";
+                        Ui.Field<NumericUpDown>(dialog, "nudPort").Value = int.Parse(proxy[1]);
+                        Ui.Field<TextBox>(dialog, "txtUserName").Text = Servers.ProxyUser;
+                        Ui.Field<TextBox>(dialog, "txtPassword").Text = Servers.ProxyPassword;
+                        Ui.Field<ComboBox>(dialog, "cbxType").SelectedItem = Enum.Parse(typeof(ProxyType), proxy[0]);
+                        Ui.Field<ComboBox>(dialog, "cbxMethod").SelectedItem = Enum.Parse(typeof(ProxyHttpConnectAuthMethod), proxy[2]);
+                        Ui.Click(dialog, "btnOK");
+                    });
+                    Ui.Field<ToolStripButton>(main, "proxySettingsToolStripMenuItem").PerformClick();
+                    if (proxy[1] != "1")
+                    {
+                        Assert.Equal("E-mail address validation completed at level: CompletedSuccessfully", ValidateSingle(ui, main, "john@example.com"));
+                    }
+                }
+                Assert.Contains("connected to 127.0.0.1:25", _servers.SocksLog);
+                Assert.Contains("CONNECT 127.0.0.1:25", _servers.HttpLog);
+
+                Assert.Contains("refused", ValidateSingle(ui, main, "john@example.com"));
+                Assert.Contains(Ui.Items(main, "lst1AdvancedLog"), line => line.StartsWith("Email 'john@example.com' validated at level SmtpConnection with error"));
             });
         }
     }

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -22,7 +21,7 @@ namespace EmailValidatorTests
         public const string ProxyPassword = "secret";
 
         private readonly List<Process> _processes = new List<Process>();
-        private readonly StringBuilder _socksLog = new StringBuilder();
+        private string _socksLog;
         private string _httpLog;
 
         public Servers()
@@ -51,6 +50,7 @@ namespace EmailValidatorTests
 
             string mailboxes = Path.Combine(dir, "mailboxes.txt");
             File.WriteAllLines(mailboxes, new[] { "john@example.com", "mary@example.com", "ann@slow.example.net", "bob@slow.example.net" });
+            _socksLog = Path.Combine(dir, "microsocks.log");
             _httpLog = Path.Combine(dir, "tinyproxy.log");
             string tinyproxyConf = Path.Combine(dir, "tinyproxy.conf");
             File.WriteAllLines(tinyproxyConf, new[]
@@ -64,11 +64,11 @@ namespace EmailValidatorTests
                              "--mx-host=example.com,mx2.example.com,20 --mx-host=example.com,mx.example.com,10 " +
                              "--host-record=mx.example.com,127.0.0.1 --host-record=mx2.example.com,127.0.0.1 " +
                              "--mx-host=slow.example.net,mx.slow.example.net,10 --host-record=mx.slow.example.net,127.0.0.2 " +
-                             "--host-record=nomx.example.org,127.0.0.1", null);
-            Start("mono", mailServer + " 127.0.0.1 25 " + mailboxes, null);
-            Start("mono", mailServer + " 127.0.0.2 25 " + mailboxes + " 200", null);
-            Start("microsocks", "-i 127.0.0.1 -p " + Socks5Port + " -u " + ProxyUser + " -P " + ProxyPassword, _socksLog);
-            Start("tinyproxy", "-d -c " + tinyproxyConf, null);
+                             "--host-record=nomx.example.org,127.0.0.1");
+            Start("mono", mailServer + " 127.0.0.1 25 " + mailboxes);
+            Start("mono", mailServer + " 127.0.0.2 25 " + mailboxes + " 200");
+            Start("sh", "-c \"exec microsocks -i 127.0.0.1 -p " + Socks5Port + " -u " + ProxyUser + " -P " + ProxyPassword + " 2> " + _socksLog + "\"");
+            Start("tinyproxy", "-d -c " + tinyproxyConf);
 
             foreach (string endPoint in new[] { "127.0.0.1:15353", "127.0.0.1:25", "127.0.0.2:25", "127.0.0.1:" + Socks5Port, "127.0.0.1:" + HttpPort })
             {
@@ -81,7 +81,7 @@ namespace EmailValidatorTests
         /// </summary>
         public string SocksLog
         {
-            get { lock (_socksLog) return _socksLog.ToString(); }
+            get { return File.Exists(_socksLog) ? File.ReadAllText(_socksLog) : string.Empty; }
         }
 
         /// <summary>
@@ -92,30 +92,9 @@ namespace EmailValidatorTests
             get { return File.Exists(_httpLog) ? File.ReadAllText(_httpLog) : string.Empty; }
         }
 
-        private void Start(string fileName, string arguments, StringBuilder log)
+        private void Start(string fileName, string arguments)
         {
-            var process = new Process
-            {
-                StartInfo = new ProcessStartInfo(fileName, arguments)
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true
-                }
-            };
-            DataReceivedEventHandler append = (sender, e) =>
-            {
-                if (log != null && e.Data != null)
-                {
-                    lock (log) log.AppendLine(e.Data);
-                }
-            };
-            process.OutputDataReceived += append;
-            process.ErrorDataReceived += append;
-            process.Start();
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
-            _processes.Add(process);
+            _processes.Add(Process.Start(new ProcessStartInfo(fileName, arguments) { UseShellExecute = false }));
         }
 
         private static void WaitForPort(string host, int port)
