@@ -355,27 +355,34 @@ namespace ComponentPro.Net
                     {
                         return false;
                     }
-                    bool passed;
-                    switch (level)
+                    bool passed = false;
+                    try
                     {
-                        case ValidationLevel.Syntax:
-                            passed = Regex.IsMatch(address, EmailSyntaxPattern);
-                            break;
-                        case ValidationLevel.Lists:
-                            passed = WhiteList.Contains(address) || !BlackList.Contains(address);
-                            break;
-                        case ValidationLevel.MailExchangeRecords:
-                            records = GetMailExchangeRecords(address.Substring(address.LastIndexOf('@') + 1));
-                            passed = records.Length > 0;
-                            break;
-                        case ValidationLevel.SmtpConnection:
-                            smtp = new SmtpDialogue(this, threadId);
-                            passed = smtp.Open(records[0].Host);
-                            break;
-                        default:
-                            passed = smtp.Command("MAIL FROM:<" + SmtpFromEmail + ">") &&
-                                     smtp.Command("RCPT TO:<" + address + ">");
-                            break;
+                        switch (level)
+                        {
+                            case ValidationLevel.Syntax:
+                                passed = Regex.IsMatch(address, EmailSyntaxPattern);
+                                break;
+                            case ValidationLevel.Lists:
+                                passed = WhiteList.Contains(address) || !BlackList.Contains(address);
+                                break;
+                            case ValidationLevel.MailExchangeRecords:
+                                records = GetMailExchangeRecords(address.Substring(address.LastIndexOf('@') + 1));
+                                passed = records.Length > 0;
+                                break;
+                            case ValidationLevel.SmtpConnection:
+                                smtp = new SmtpDialogue(this, threadId);
+                                passed = smtp.Open(records[0].Host);
+                                break;
+                            default:
+                                passed = smtp.Command("MAIL FROM:<" + SmtpFromEmail + ">") &&
+                                         smtp.Command("RCPT TO:<" + address + ">");
+                                break;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
                     }
                     Progress?.Invoke(this, new EmailValidatorProgressEventArgs(address, threadId, level, passed,
                         (done * (int)(last + 1) + (int)level + 1) * 100 / (total * (int)(last + 1))));
@@ -388,12 +395,6 @@ namespace ComponentPro.Net
                         level = ValidationLevel.CompletedSuccessfully;
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                error = ex;
-                Progress?.Invoke(this, new EmailValidatorProgressEventArgs(address, threadId, level, false,
-                    (done * (int)(last + 1) + (int)level + 1) * 100 / (total * (int)(last + 1))));
             }
             finally
             {
