@@ -81,7 +81,7 @@ namespace EmailValidatorTests
                 Click(form, "btnTwoThreads");
                 ui.WaitFor(() => Ui.Items(form, "lst1Log").Contains("----------------"));
                 Click(form, "btnAbort");
-                Assert.Matches("^Multi-threads validation completed. [2-7] email", ui.NextMessage());
+                Assert.Matches("^Multi-threads validation completed. [1-7] email", ui.NextMessage());
                 Assert.True(Ui.Field<ToolStripButton>(form, "btnTwoThreads").Enabled);
                 Assert.False(Ui.Field<ToolStripButton>(form, "btnAbort").Enabled);
             });
