@@ -347,6 +347,7 @@ namespace ComponentPro.Net
             var last = (ValidationLevel)Math.Min((int)ValidationLevel, (int)ValidationLevel.EmailExistenceInformation);
             MailExchangeRecord[] records = null;
             SmtpDialogue smtp = null;
+            bool whiteListed = false;
             try
             {
                 for (; level <= last; level++)
@@ -364,7 +365,8 @@ namespace ComponentPro.Net
                                 passed = Regex.IsMatch(address, EmailSyntaxPattern);
                                 break;
                             case ValidationLevel.Lists:
-                                passed = WhiteList.Contains(address) || !BlackList.Contains(address);
+                                whiteListed = WhiteList.Contains(address);
+                                passed = whiteListed || !BlackList.Contains(address);
                                 break;
                             case ValidationLevel.MailExchangeRecords:
                                 records = GetMailExchangeRecords(address.Substring(address.LastIndexOf('@') + 1));
@@ -390,7 +392,7 @@ namespace ComponentPro.Net
                     {
                         break;
                     }
-                    if (level == ValidationLevel.Lists && WhiteList.Contains(address))
+                    if (whiteListed)
                     {
                         level = ValidationLevel.CompletedSuccessfully;
                     }
