@@ -546,6 +546,7 @@ namespace MultipleThreads {
 			// 
 			this.toolbarMain.ImageScalingSize = new System.Drawing.Size(32, 32);
 			this.toolbarMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			new System.Windows.Forms.ToolStripControlHost(this.btnProxy),
 			this.btnSingleThread,
 			this.btnTwoThreads,
 			this.btnAbort});

@@ -102,6 +102,8 @@ namespace EmailValidatorTests
                     Ui.Field<ComboBox>(dialog, "cbxType").SelectedItem = ProxyType.Socks5;
                     Ui.Click(dialog, "btnOK");
                 });
+                // The button is on the form's toolbar, where a user can click it.
+                Assert.Same(form, Ui.Field<Button>(form, "btnProxy").FindForm());
                 Ui.Field<Button>(form, "btnProxy").PerformClick();
                 int connections = _servers.SocksLog.Split('\n').Length;
                 Ui.Field<TextBox>(form, "txtEmailListThread").Text = Ui.TempFile("mary@example.com");
