@@ -254,6 +254,10 @@ namespace EmailValidatorDemo
                     MessageBox.Show("Unable to load: " + _blackListFile + "\r\n" + ex.Message);
                 }
             }
+            else
+            {
+                emailValidator.BlackList.Clear();
+            }
             if (!String.IsNullOrEmpty(_whiteListFile))
             {
                 try
@@ -264,6 +268,10 @@ namespace EmailValidatorDemo
                 {
                     MessageBox.Show("Unable to load: " + _whiteListFile + "\r\n" + ex.Message);
                 }
+            }
+            else
+            {
+                emailValidator.WhiteList.Clear();
             }
         }
         #endregion

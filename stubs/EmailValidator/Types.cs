@@ -128,6 +128,17 @@ namespace ComponentPro.Net
         }
 
         /// <summary>
+        /// Empties the list.
+        /// </summary>
+        public void Clear()
+        {
+            lock (_entries)
+            {
+                _entries.Clear();
+            }
+        }
+
+        /// <summary>
         /// Whether the address or its domain is listed.
         /// </summary>
         public bool Contains(string emailAddress)

@@ -61,6 +61,15 @@ namespace EmailValidatorTests
                 Assert.Equal("E-mail address validation completed at level: Lists", ValidateSingle(ui, main, "spam@example.com"));
                 // trusted.example.net has no MX records, so only the white list lets it pass.
                 Assert.Equal("E-mail address validation completed at level: CompletedSuccessfully", ValidateSingle(ui, main, "ann@trusted.example.net"));
+
+                // With the white list taken out in the Settings dialog, the address is checked in full again.
+                ui.OnDialog(dialog =>
+                {
+                    Ui.Field<TextBox>(dialog, "txtWhiteList").Text = string.Empty;
+                    Ui.Click(dialog, "btnOK");
+                });
+                Ui.Field<ToolStripButton>(main, "settingsToolStripMenuItem").PerformClick();
+                Assert.Equal("E-mail address validation completed at level: MailExchangeRecords", ValidateSingle(ui, main, "ann@trusted.example.net"));
             });
         }
 
